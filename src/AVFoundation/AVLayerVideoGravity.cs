@@ -1,0 +1,7 @@
+namespace MonoTouch.AVFoundation
+{
+	public enum AVLayerVideoGravity
+	{
+		ResizeAspect, ResizeAspectFill, Resize
+	}
+}

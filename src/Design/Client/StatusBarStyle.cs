@@ -1,0 +1,15 @@
+/*
+ * Status bar styles, with None and Inferred before the explicit ones.
+ */
+namespace MonoTouch.Design.Client
+{
+	public enum StatusBarStyle
+	{
+		None,
+		Inferred,
+		Default,
+		BlackOpaque,
+		BlackTranslucent,
+		LightContent,
+	}
+}

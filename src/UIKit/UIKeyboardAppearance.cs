@@ -1,0 +1,11 @@
+/*
+ * Keyboard appearances, with Default at zero.
+ */
+namespace MonoTouch.UIKit
+{
+	public enum UIKeyboardAppearance
+	{
+		Default,
+		Alert
+	}
+}

@@ -1,0 +1,16 @@
+using System;
+
+#if !MONOMAC
+using NSAction = global::System.Action;
+#endif
+
+namespace MonoTouch.UIKit {
+	public enum UILineBreakMode {
+		WordWrap,
+		CharacterWrap,
+		Clip,
+		HeadTruncation,
+		TailTruncation,
+		MiddleTruncation,
+	}
+}

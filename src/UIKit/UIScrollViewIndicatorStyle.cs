@@ -1,0 +1,12 @@
+/*
+ * Scroll indicator styles, with Default at zero.
+ */
+namespace MonoTouch.UIKit
+{
+	public enum UIScrollViewIndicatorStyle
+	{
+		Default,
+		Black,
+		White,
+	}
+}

@@ -1,0 +1,12 @@
+/*
+ * Status bar animations, with None at zero.
+ */
+namespace MonoTouch.UIKit
+{
+	public enum UIStatusBarAnimation
+	{
+		None,
+		Fade,
+		Slide
+	}
+}

@@ -1,0 +1,8 @@
+namespace MonoTouch.UIKit
+{
+	public enum UIStatusBarStyle {
+		Default,
+		BlackTranslucent,
+		BlackOpaque
+	}
+}

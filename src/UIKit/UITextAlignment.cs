@@ -1,0 +1,12 @@
+/*
+ * Text alignments, with Left at zero.
+ */
+namespace MonoTouch.UIKit
+{
+	public enum UITextAlignment 
+	{
+		Left,
+		Center,
+		Right
+	}
+}

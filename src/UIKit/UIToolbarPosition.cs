@@ -1,0 +1,12 @@
+/*
+ * Toolbar positions, with Any at zero.
+ */
+namespace MonoTouch.UIKit
+{
+	public enum UIToolbarPosition
+	{
+		Any,
+		Bottom,
+		Top
+	}
+}
