@@ -64,8 +64,10 @@ namespace MonoTouch.Design.Client
 				entry.ShowFrame = false;
 
 				entry.KeyReleased += (object sender, KeyEventArgs args) => {
-					// Escape ends editing the same way Return does, so changed text is still
-					// committed.
+					// Escape puts the initial text back first, so ending the edit commits
+					// nothing.
+					if (args.Key == Key.Escape)
+						entry.Text = initialValue;
 					if (args.Key == Key.Return || args.Key == Key.Escape) {
 						this.EndEditing ();
 					}

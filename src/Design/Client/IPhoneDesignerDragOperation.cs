@@ -13,7 +13,6 @@ using MonoTouch.Design;
 using Xamarin.Designer;
 using Xwt;
 using Xwt.Drawing;
-using Xwt.Motion;
 
 namespace MonoTouch.Design.Client {
 	/// <summary>

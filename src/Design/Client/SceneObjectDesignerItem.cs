@@ -4,8 +4,6 @@
  * first use. The class descriptor is looked up from the SDK the first time it is requested and
  * then kept in the base property.
  */
-using MonoTouch.Design.Formatters;
-using MonoTouch.Design.Proxies;
 using MonoTouch.Design.SourceGeneration;
 using Xamarin.Designer;
 

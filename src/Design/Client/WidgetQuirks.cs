@@ -4,7 +4,6 @@
  * nothing. A later Initialize replaces both callbacks.
  */
 using System;
-using Xwt.Backends;
 using Xwt;
 
 using SD = System.Drawing;
