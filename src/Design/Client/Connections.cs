@@ -62,7 +62,6 @@ namespace MonoTouch.Design.Client
 			Process.StandardInput.Close ();
 			if (!Process.WaitForExit (5000))
 				Process.Kill ();
-			Process.Dispose ();
 			Process = null;
 		}
 
