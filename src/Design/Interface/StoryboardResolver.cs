@@ -50,7 +50,7 @@ namespace MonoTouch.Design.Interface
 		/// </summary>
 		public void UpdateElementWithValue (ModelObject model, XElement parent, T value)
 		{
-			InternalUpdateElementWithValue (model, parent.ElementByKey (Key) ?? parent.ElementByKey (Key, XmlName), value);
+			InternalUpdateElementWithValue (model, parent.ElementByKey (Key, XmlName), value);
 		}
 
 		protected abstract T GetValueFromXElement (ModelObject model, XElement e);
