@@ -37,7 +37,7 @@ namespace Example
 			var session = new IPhoneDesignerSession (new Host ());
 			try {
 				session.Open (args [0]);
-			} catch (Exception e) when (e is IOException || e is XmlException || e is InvalidDataException) {
+			} catch (Exception e) when (e is IOException || e is UnauthorizedAccessException || e is XmlException || e is InvalidDataException) {
 				Console.Error.WriteLine ("Cannot open {0}: {1}", args [0], e.Message);
 				return 1;
 			}

@@ -17,10 +17,12 @@ namespace MonoTouch.Design.Tests
 				<constraint firstItem='c' firstAttribute='leading' secondItem='d' secondAttribute='trailing' id='3'/>
 				<constraint firstItem='d' firstAttribute='leading' secondItem='c' secondAttribute='trailing' id='4'/>
 				<constraint firstItem='e' firstAttribute='top' secondItem='guide' secondAttribute='bottom' id='5'/>
+				<constraint firstItem='e' firstAttribute='leadingMargin' secondItem='p' secondAttribute='leadingMargin' id='6'/>
 				</constraints></view>"));
 			var r = new ConstraintResolver (view, new [] { new LayoutGuide (System.Xml.Linq.XElement.Parse ("<guide id='guide'/>")) });
 			Assert.Equal (new [] { "2" }, r.FindSupportingConstraints ("b").Select (c => c.Id));
 			Assert.True (r.HasSupportingConstraint ("e", LayoutAttribute.Top));
+			Assert.True (r.HasSupportingConstraint ("e", LayoutAttribute.LeadingMargin));
 			Assert.False (r.HasSupportingConstraint ("c"));
 			Assert.False (r.HasSupportingConstraint ("a", LayoutAttribute.Leading));
 		}

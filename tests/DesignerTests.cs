@@ -20,16 +20,25 @@ namespace MonoTouch.Design.Tests
 			var panel = new IPhoneDesignerOutlinePanel ();
 			panel.Load (session);
 
-			var vc = Assert.Single (panel.Nodes);
+			Assert.Equal (2, panel.Nodes.Count);
+			var vc = panel.Nodes [0];
 			Assert.Equal ("MainController", vc.Label);
+			Assert.Equal ("First Responder", Assert.Single (panel.Nodes [1].Children).Label);
 			Assert.Equal (new [] { "UIView", "First Responder", "Exit", "UIScreenEdgePanGestureRecognizer" }, vc.Children.Select (n => n.Label));
 			var view = vc.Children [0];
 			Assert.Equal (new [] { "Go", "UIStackView", "Constraint" }, view.Children.Select (n => n.Label));
 			Assert.All (new [] { vc, view, view.Children [2] }, n => Assert.Equal (new Size (24, 24), n.Icon.Size));
 
 			session.DeleteItem (session.Find<IPhoneDesignerItem> ("vc1"));
-			Assert.Empty (panel.Nodes);
-			Assert.Null (session.Document.Root.Descendants ("viewController").FirstOrDefault ());
+			Assert.Equal ("shopRef", Assert.Single (panel.Nodes).Item.Id);
+			Assert.Equal ("s2", Assert.Single (session.RootItem.Children).Id);
+			Assert.Equal ("s2", (string) Assert.Single (session.Document.Root.Descendants ("scene")).Attribute ("sceneID"));
+
+			var other = Sample.Open ();
+			panel.Load (other);
+			Assert.Equal (2, panel.Nodes.Count);
+			session.DeleteItem (session.Find<IPhoneDesignerItem> ("shopRef"));
+			Assert.Equal (2, panel.Nodes.Count);
 
 			var over = new DragOverEventArgs ();
 			var drop = new DragEventArgs ();

@@ -77,6 +77,9 @@ namespace MonoTouch.Design.Tests
 			new EditingAction.AddHandler ().Activate (surface, button);
 			Assert.Equal ("goButton_Activated", ide.Displayed.CliName);
 			Assert.Null (button.GetPropertyValue ("action"));
+
+			new EditingAction.AddHandler ().Activate (surface, session.Find<IPhoneDesignerItem> ("g1"));
+			Assert.Equal ("g1", ide.Displayed.SourceId);
 		}
 	}
 }

@@ -79,7 +79,7 @@ namespace MonoTouch.Design
 		/// </summary>
 		public ModelObjectWithConnections GetOutletDestination ()
 		{
-			var controller = Element.Ancestors ().FirstOrDefault (e => e.Parent != null && e.Parent.Name == "objects" && e.Name.LocalName.EndsWith ("Controller"));
+			var controller = Element.Ancestors ("scene").Elements ("objects").Elements ().FirstOrDefault (e => (string) e.Attribute ("sceneMemberID") == "viewController");
 			return controller == null ? this : new ProxiedViewController (controller);
 		}
 
@@ -196,6 +196,16 @@ namespace MonoTouch.Design
 		CenterX,
 		CenterY,
 		Baseline,
+		LeftMargin,
+		RightMargin,
+		TopMargin,
+		BottomMargin,
+		LeadingMargin,
+		TrailingMargin,
+		CenterXWithinMargins,
+		CenterYWithinMargins,
+		FirstBaseline,
+		LastBaseline,
 	}
 
 	[Flags]

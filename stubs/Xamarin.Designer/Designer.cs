@@ -167,7 +167,10 @@ namespace Xamarin.Designer
 	{
 		public static void LogError (string message, params object[] args)
 		{
-			Console.Error.WriteLine (args.Length == 0 ? message : message + " " + string.Join (" ", args));
+			// A message with placeholders is formatted; otherwise the arguments follow it.
+			if (args.Length > 0)
+				message = message.Contains ("{0}") ? string.Format (message, args) : message + " " + string.Join (" ", args);
+			Console.Error.WriteLine (message);
 		}
 
 		public static void LogWarning (string message)

@@ -1,8 +1,8 @@
 /*
  * Small working replacement for the designer framework's outline panel: a tree of nodes, one an
- * item, kept by item Id. Loading a session adds its root item, and an item that the session
- * removes leaves the tree with its descendants. The drag events of the tree reach the drag
- * hooks only where the panel supports dragging.
+ * item, kept by item Id. Loading a session starts a new tree from its root item, and an item
+ * that the session removes leaves the tree with its descendants. The drag events of the tree
+ * reach the drag hooks only where the panel supports dragging.
  */
 using System.Collections.Generic;
 using Xwt;
@@ -42,9 +42,18 @@ namespace Xamarin.Designer
 
 		public void Load (DesignerSession session)
 		{
+			if (this.session != null)
+				this.session.ItemRemoved -= HandleItemRemoved;
+			Nodes.Clear ();
+			positions.Clear ();
 			this.session = session;
-			session.ItemRemoved += (sender, e) => RemoveItem (e.Item);
+			session.ItemRemoved += HandleItemRemoved;
 			AddItem (session.RootItem, null);
+		}
+
+		void HandleItemRemoved (object sender, DesignerItemEventArgs e)
+		{
+			RemoveItem (e.Item);
 		}
 
 		protected virtual void AddItem (DesignerItem item, TreePosition pos)

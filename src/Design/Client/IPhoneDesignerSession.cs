@@ -88,7 +88,7 @@ namespace MonoTouch.Design.Client
 			} else if (e.Name == "exit") {
 				item = new SceneObjectDesignerItem (this) { Model = new ModelObject (e) };
 				item.SetCustomDisplayName ("Exit");
-			} else if (e.Name.LocalName.EndsWith ("Controller")) {
+			} else if (e.Name.LocalName.EndsWith ("Controller") || (string) e.Attribute ("sceneMemberID") == "viewController") {
 				item = new ViewControllerDesignerItem (this) { Model = new ProxiedViewController (e) };
 				var view = e.ElementByKey ("view");
 				if (view != null)
@@ -114,13 +114,20 @@ namespace MonoTouch.Design.Client
 		}
 
 		/// <summary>
-		/// Removes the item and its object from the document.
+		/// Removes the item and its object from the document. A scene is shown through its view
+		/// controller, so deleting the controller removes its scene too.
 		/// </summary>
 		public void DeleteItem (IPhoneDesignerItem item)
 		{
-			item.Model.Element.Remove ();
-			item.Parent.RemoveChild (item);
 			OnItemRemoved (item);
+			var scene = item.Parent as SceneDesignerItem;
+			if (scene != null && scene.ViewController == item) {
+				item.Model.Element.Ancestors ("scene").First ().Remove ();
+				scene.Parent.RemoveChild (scene);
+			} else {
+				item.Model.Element.Remove ();
+				item.Parent.RemoveChild (item);
+			}
 		}
 
 		public void BeginUpdates ()
