@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Xml.Linq;
 using MonoTouch.Design.Client;
@@ -72,7 +73,9 @@ namespace MonoTouch.Design.Tests
 			Assert.Equal ("Retina 4 Full Screen", c.ConvertToString (InterfaceSize.Retina4));
 			Assert.Equal (InterfaceSize.Retina4, c.ConvertFromString ("Retina 4 Full Screen"));
 			Assert.Equal (InterfaceSize.Freeform, c.ConvertFromString ("FREEFORM"));
-			Assert.Equal (InterfaceSize.Retina35, c.ConvertFromString ("Page Sheet"));
+			foreach (InterfaceSize size in Enum.GetValues (typeof (InterfaceSize)))
+				if (size != InterfaceSize.None)
+					Assert.Equal (size, c.ConvertFromString (c.ConvertToString (size)));
 		}
 
 		[Fact]

@@ -32,7 +32,7 @@ namespace MonoTouch.Design.Client
 		
 		public bool Equals (BottomBarStyleDefinition other)
 		{
-			return this.Type == other.Type && this.IsTranslucent == other.IsTranslucent && this.IsBlack == other.IsBlack && this.IsTabBar == other.IsTabBar;
+			return other != null && this.Type == other.Type && this.IsTranslucent == other.IsTranslucent && this.IsBlack == other.IsBlack && this.IsTabBar == other.IsTabBar;
 		}
 		
 		static BottomBarStyleDefinition ()

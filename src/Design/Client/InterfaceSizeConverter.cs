@@ -1,7 +1,7 @@
 /*
  * Converts interface sizes to display strings and back. ConvertTo covers each listed size, and any
- * unlisted value gives an empty string. ConvertBack recognises only inferred, freeform and none,
- * ignoring case, and maps everything else to one of the two Retina sizes.
+ * unlisted value gives an empty string. ConvertBack recognises the names that ConvertTo gives and
+ * none, ignoring case, and maps everything else to one of the two Retina sizes.
  */
 using System;
 
@@ -44,9 +44,19 @@ namespace MonoTouch.Design.Client
 				return InterfaceSize.Freeform;
 			case "none":
 				return InterfaceSize.None;
+			case "detail":
+				return InterfaceSize.Detail;
+			case "master":
+				return InterfaceSize.Master;
+			case "page sheet":
+				return InterfaceSize.PageSheet;
+			case "form sheet":
+				return InterfaceSize.FormSheet;
+			case "ipad full screen":
+				return InterfaceSize.FullScreen;
 			default:
 				// This prefix check is case-sensitive, unlike the switch: "Retina 4 Full Screen"
-				// gives Retina4, while "Page Sheet" or "Master" fall through to Retina35.
+				// gives Retina4, and any other value falls through to Retina35.
 				return value.ToString().StartsWith("Retina 4") ? InterfaceSize.Retina4 : InterfaceSize.Retina35;
 			}
 		}

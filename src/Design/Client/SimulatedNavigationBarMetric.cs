@@ -71,6 +71,8 @@ namespace MonoTouch.Design.Client
 		{
 			// For example, two None metrics with different HasPrompt values compare equal, because
 			// only the style is checked here.
+			if (other == null)
+				return false;
 			if (Style == NavigationBarStyle.None || Style == NavigationBarStyle.Inferred)
 				return other.Style == Style;
 			return this.Style ==other.Style && this.HasPrompt == other.HasPrompt && this.Translucent == other.Translucent;
