@@ -8,7 +8,6 @@
  * The DragImage canvas owns the current image and disposes the previous one when it is replaced.
  */
 using System;
-using System.Diagnostics;
 using MonoTouch.Design;
 using Xamarin.Designer;
 using Xwt;
@@ -50,9 +49,6 @@ namespace MonoTouch.Design.Client {
 		double hotY;
 		bool dragging;
 
-		[DebuggerBrowsable (DebuggerBrowsableState.Never)]
-		DragOperation dragOperation;
-
 		Rectangle? originalFrame;
 
 		protected internal IPhoneDesignerDragOperation (DragOperation drag)
@@ -68,14 +64,7 @@ namespace MonoTouch.Design.Client {
 		/// Gets the drag operation.
 		/// </summary>
 		/// <value>The drag operation.</value>
-		public DragOperation Drag {
-			get {
-				return dragOperation;
-			}
-			private set {
-				dragOperation = value;
-			}
-		}
+		public DragOperation Drag { get; private set; }
 
 		/// <summary>
 		/// Sets the drag image. The drag cursor will be hot at the center of the image.

@@ -11,7 +11,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Diagnostics;
 using System.IO;
 using ICSharpCode.NRefactory.CSharp;
 using ICSharpCode.NRefactory.TypeSystem;
@@ -26,10 +25,10 @@ namespace MonoTouch.Design.Client
 	/// </summary>
 	public class SimpleTypeInfo : ITypeInfo
 	{
-		public SimpleTypeInfo (IIdeServiceProvider serviceProvider, ITypeDefinition typeInfo)
+		public SimpleTypeInfo (IIdeServiceProvider serviceProvider, ITypeDefinition typeDefinition)
 		{
 			ServiceProvider = serviceProvider;
-			TypeDefinition = typeInfo;
+			TypeDefinition = typeDefinition;
 		}
 
 		/// <summary>
@@ -52,16 +51,7 @@ namespace MonoTouch.Design.Client
 			}
 		}
 
-		[DebuggerBrowsable (DebuggerBrowsableState.Never)]
-		IIdeServiceProvider serviceProvider;
-		public IIdeServiceProvider ServiceProvider {
-			get {
-				return serviceProvider;
-			}
-			private set {
-				serviceProvider = value;
-			}
-		}
+		public IIdeServiceProvider ServiceProvider { get; private set; }
 
 		/// <summary>
 		/// Each outlet property becomes a pair of its return type, wrapped in a new SimpleTypeInfo,
@@ -75,16 +65,7 @@ namespace MonoTouch.Design.Client
 			}
 		}
 
-		[DebuggerBrowsable (DebuggerBrowsableState.Never)]
-		ITypeDefinition typeDefinition;
-		public ITypeDefinition TypeDefinition {
-			get {
-				return typeDefinition;
-			}
-			private set {
-				typeDefinition = value;
-			}
-		}
+		public ITypeDefinition TypeDefinition { get; private set; }
 
 		public virtual string ObjCName {
 			get { return	TypeDefinition.GetObjCName (); }
