@@ -39,17 +39,16 @@ namespace MonoTouch.Design.Client
 		
 		public override string ConvertTo (ModelObject model, BottomBarStyleDefinition definition)
 		{
-			var type = definition.Type;
-			switch(type)
+			switch(definition.Type)
 			{
 				case BottomBarStyleDefinition.StyleType.Explicit:
-					var compenents = new string[] {
+					var components = new string[] {
 						definition.IsTranslucent ? "Translucent" : "Opaque",
 						definition.IsBlack ? "Black" : null,
 						definition.IsTabBar ? "Tab Bar" : "Toolbar",
 					};
 					// Example: translucent, not black, tab bar gives "Translucent Tab Bar".
-					return String.Join (" ", compenents.Where (d => d != null));
+					return String.Join (" ", components.Where (d => d != null));
 			}
 			// None and Inferred become "None" and "Inferred", which ConvertBack matches after
 			// lowercasing.

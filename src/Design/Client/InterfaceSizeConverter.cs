@@ -57,7 +57,7 @@ namespace MonoTouch.Design.Client
 			default:
 				// This prefix check is case-sensitive, unlike the switch: "Retina 4 Full Screen"
 				// gives Retina4, and any other value falls through to Retina35.
-				return value.ToString().StartsWith("Retina 4") ? InterfaceSize.Retina4 : InterfaceSize.Retina35;
+				return value.StartsWith("Retina 4") ? InterfaceSize.Retina4 : InterfaceSize.Retina35;
 			}
 		}
 	}

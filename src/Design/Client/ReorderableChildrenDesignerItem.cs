@@ -30,12 +30,12 @@ namespace MonoTouch.Design.Client
 				DesignerItem previousChild;
 
 				for (previousChild = null; eChild.MoveNext (); previousChild = eChild.Current) {
-					var ocurrChild = eChild.Current;
+					var currentChild = eChild.Current;
 					var previous = previousChild != null
 						&& previousChild.Allocation != Xwt.Rectangle.Zero
-						? (IDesignerItem) previousChild : this;
+						? previousChild : this;
 
-					yield return new DropArea (ocurrChild, previous);
+					yield return new DropArea (currentChild, previous);
 				}
 
 				if (previousChild != null) {

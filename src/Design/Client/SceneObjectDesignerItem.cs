@@ -38,7 +38,7 @@ namespace MonoTouch.Design.Client
 					if (po == null || (dockImage = IosSdkTarget.GetIconForClass (po.ClassName, false)) == null) {
 						// When there is no class-specific icon, the first responder placeholder
 						// gets its own image and everything else gets the generic object image.
-						if (Model as Placeholder is Placeholder && ((Placeholder)Model).PlaceholderIdentifier == "IBFirstResponder")
+						if (Model is Placeholder && ((Placeholder)Model).PlaceholderIdentifier == "IBFirstResponder")
 							dockImage = Session.SdkTarget.GetImage (IosSdkTarget.SdkImages.FirstResponder);
 						else
 							dockImage = Session.SdkTarget.GetImage (IosSdkTarget.SdkImages.GenericObject);

@@ -19,11 +19,8 @@ namespace MonoTouch.Design.Client
 		/// </summary>
 		BottomBarStyleDefinition currentStyle;
 		
-		/// <summary>
-		/// The substring covers the whole name, so the base class receives it unchanged.
-		/// </summary>
 		public SimulatedToolbarMetricsResolver (string propertyName)
-			: base (propertyName.Substring (0, propertyName.Length))
+			: base (propertyName)
 		{
 		}
 		

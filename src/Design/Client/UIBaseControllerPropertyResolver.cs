@@ -117,7 +117,7 @@ namespace MonoTouch.Design.Client
 				var changed = propertyName.EndsWith ("TopBars") ? ExtendedEdgeType.Top : ExtendedEdgeType.Bottom;
 				// Adds or clears only the edge named by the property and keeps the other edge as
 				// read; for example, unchecking TopBars removes Top and leaves Bottom untouched.
-				var final = (ExtendedEdgeType)(value.ToDesignerBool () ? e | changed : e & ~changed);
+				var final = value.ToDesignerBool () ? e | changed : e & ~changed;
 
 				ef.UpdateElementWithValue (Model, Model.Element, final);
 			}
