@@ -165,8 +165,8 @@ namespace MonoTouch.Design.Client
 				name = name + "_" + (ActionEvent.ToPascalCase () ?? "Activated");
 
 				var value = new MethodValue { CliName = name, SourceId = item.Id };
-				var fromXmlType = targetType.FindEligibleHandlers (sourceType.TypeDefinition) ?? Enumerable.Empty<IMethodInfo> ();
-				var existingVariants = fromXmlType.Where (d => d.CliName == value.CliName).ToArray ();
+				var eligibleHandlers = targetType.FindEligibleHandlers (sourceType.TypeDefinition) ?? Enumerable.Empty<IMethodInfo> ();
+				var existingVariants = eligibleHandlers.Where (d => d.CliName == value.CliName).ToArray ();
 				
 				// A new handler gets the CLI name with a trailing colon as its selector, while an
 				// existing handler of the same name keeps its selector.

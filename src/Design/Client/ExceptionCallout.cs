@@ -103,26 +103,26 @@ namespace MonoTouch.Design.Client
 				DesignerService.NativeToolkit.Invoke (() => {
 					var i = 0;
 					
-					var vbox = new Table ();
-					vbox.Margin = 5;
+					var table = new Table ();
+					table.Margin = 5;
 
 					if (exception.ClassName != null) {
 						var exname = new Label { Markup = Strings.ExceptionThrown ("<b>" + exception.ClassName + "</b>") };
 						
-						vbox.Attach (exname, 1, 2, i, i + 1);
+						table.Attach (exname, 1, 2, i, i + 1);
 						
 						i++;
 					}
 					
 					var img = Image.FromResource (typeof(ExceptionCallout), "warning-48.png");
-					vbox.Attach (new Xwt.ImageView (img.WithSize (IconSize.Large)), 0, 1, 0, 1 + i, AttachOptions.Shrink, AttachOptions.Shrink);
+					table.Attach (new Xwt.ImageView (img.WithSize (IconSize.Large)), 0, 1, 0, 1 + i, AttachOptions.Shrink, AttachOptions.Shrink);
 					
 					var message = new Label (exception.Message) {
 						Wrap = WrapMode.Word,
 						MinWidth = 450
 					};
 					
-					vbox.Attach (message, 1, 2, i, i + 1);
+					table.Attach (message, 1, 2, i, i + 1);
 					
 					i++;
 					
@@ -155,13 +155,13 @@ namespace MonoTouch.Design.Client
 							}
 						};
 
-						vbox.Attach (callStackListView, 1, 2, i, i + 1);
+						table.Attach (callStackListView, 1, 2, i, i + 1);
 
 						i++;
 					}
 
 					var hbox = new HBox ();
-					hbox.PackStart (vbox);
+					hbox.PackStart (table);
 
 					popoverContent = hbox;
 				});

@@ -199,11 +199,11 @@ namespace MonoTouch.Design.Client {
 				scalingProgress = Math.Max (0, scalingProgress - 0.07);
 				this.hotX = newHotX - (newHotX - oldHotX) * scalingProgress;
 				this.hotY = newHotY - (newHotY - oldHotY) * scalingProgress;
-				double mx = newSize.Width - (newSize.Width - oldSize.Width) * scalingProgress;
-				double my = newSize.Height - (newSize.Height - oldSize.Height) * scalingProgress;
+				double width = newSize.Width - (newSize.Width - oldSize.Width) * scalingProgress;
+				double height = newSize.Height - (newSize.Height - oldSize.Height) * scalingProgress;
 				// Each frame is scaled from newImage rather than from the previous frame, so
 				// scaling does not compound, and SetImage disposes the previous scaled copy.
-				image.SetImage (newImage.Scale (mx / newSize.Width, my / newSize.Height));
+				image.SetImage (newImage.Scale (width / newSize.Width, height / newSize.Height));
 			}
 			UpdateWindow ();
 			return true;

@@ -25,12 +25,12 @@ namespace MonoTouch.Design.Client
 
 		public override string ConvertTo (ModelObject model, StatusBarStyle style)
 		{
-			var IPHONE_METRICS = UISimulatedMetricsPropertyHelper.IosBaseMetrics.StatusBarMetrics;
+			var statusBarMetrics = UISimulatedMetricsPropertyHelper.IosBaseMetrics.StatusBarMetrics;
 
 			switch (style) {
-			case StatusBarStyle.Default: return IPHONE_METRICS[0];
-			case StatusBarStyle.LightContent: return IPHONE_METRICS[1];
-			case StatusBarStyle.BlackOpaque: return IPHONE_METRICS[2];
+			case StatusBarStyle.Default: return statusBarMetrics[0];
+			case StatusBarStyle.LightContent: return statusBarMetrics[1];
+			case StatusBarStyle.BlackOpaque: return statusBarMetrics[2];
 			default: return style.ToString ();
 			}
 		}

@@ -12,12 +12,12 @@ namespace MonoTouch.Design.Client
 {
 	public class WidgetQuirks{
 		static Action<Widget> internalScrollDisabler;
-		static Action<ScrollView> internalOverscrollDisable;
+		static Action<ScrollView> internalOverscrollDisabler;
 		
 		public static void Initialize(Action<Widget> scrollDisabler, Action<ScrollView> overscrollDisabler)
 		{
 			internalScrollDisabler = scrollDisabler;
-			internalOverscrollDisable = overscrollDisabler;
+			internalOverscrollDisabler = overscrollDisabler;
 		}
 		
 		
@@ -29,8 +29,8 @@ namespace MonoTouch.Design.Client
 		
 		public static void DisableOverscroll (ScrollView scrollView)
 		{
-			if (internalOverscrollDisable != null)
-				internalOverscrollDisable (scrollView);
+			if (internalOverscrollDisabler != null)
+				internalOverscrollDisabler (scrollView);
 		}
 	}
 }
